@@ -100,45 +100,45 @@ void OnGUI(){
 
 		switch(gamemanager.stageLevel)
 			{
-				case gamemanager.LevelSelector.CollectCoins:
+				case gamemanager.enStageLevel.bigCoins:
 							goaltask2 = powerUpsTrigger.bigCoinsInc+string.Empty+" / "+string.Empty+bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 							if (powerUpsTrigger.bigCoinsInc>= bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 					  		goalAchived = true;
 
 							
 					break;
-				case gamemanager.LevelSelector.CollectSmallCoins:
+				case gamemanager.enStageLevel.coins:
 					goaltask2 = powerUpsTrigger.coinsInc+string.Empty+" / "+string.Empty+coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.coinsInc >= coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
-				case gamemanager.LevelSelector.DestroyVehiclesTurbo:
+				case gamemanager.enStageLevel.destroyVehiclesTurbo:
 					goaltask2 = powerUpsTrigger.turboInc+string.Empty+" / "+" "+string.Empty+destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.turboInc >=destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;	
-				case gamemanager.LevelSelector.CoverDistance:
+				case gamemanager.enStageLevel.coverDistance:
 				default:
 					goaltask2 = powerUpsTrigger.distanceCovered+string.Empty+" / "+string.Empty+CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.distanceCovered >=CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
-				case gamemanager.LevelSelector.CollectNOS:
+				case gamemanager.enStageLevel.collectNos:
 					goaltask2 = powerUpsTrigger.turboCounter+string.Empty+" / "+string.Empty+CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.turboCounter >=CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
-				case gamemanager.LevelSelector.DestroyPoliceSpecialVehicle:
+				case gamemanager.enStageLevel.destroyPoliceTurbo:
 					goaltask2 = powerUpsTrigger.policeCar+string.Empty+"/"+string.Empty+destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.policeCar >=destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;	
-				case gamemanager.LevelSelector.DestroyVehicleWithShield:
+				case gamemanager.enStageLevel.destroyVehiclesShield:
 					goaltask2 = powerUpsTrigger.shieldInc+string.Empty+" / "+string.Empty+destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.shieldInc >=destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
