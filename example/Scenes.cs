@@ -174,7 +174,7 @@ public static class Scenes
 		}
 
 		var spawner = car.AddComponent<InstantiatePowerUps>();
-		spawner.coinsDutation = 2;
+		spawner.coinsDutation = 1;
 		spawner.turboDutation = 5;
 		spawner.bonusTimeDuration = 6;
 		spawner.magnetDutation = 7;

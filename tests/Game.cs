@@ -18,6 +18,7 @@ public class Game
 	{
 		File.WriteAllLines(prefsFile, prefs);
 		Console.SetOut(output);
+		UnityEngine.Random.seed = 1;
 		host = new Host(prefsFile);
 	}
 
