@@ -198,8 +198,8 @@ public class Host
 			text.Append(image.enabled ? " image " + (image.sprite == null ? "plain" : image.sprite.name) : " image off");
 		if(label != null)
 			text.Append(" \"" + label.text + "\"");
-		if(t.position.x != 0)
-			text.Append(" x " + t.position.x.ToString("0.0"));
+		if(t.localPosition.x != 0)
+			text.Append(" x " + t.localPosition.x.ToString("0.0"));
 		if(t.localScale.x != 1)
 			text.Append(" scale " + t.localScale.x.ToString("0.00"));
 		text.AppendLine();

@@ -72,7 +72,6 @@ public static class Scenes
 		Make("Select", menu.pannelButton);
 		menu.ShowRoom = Make("ShowRoom", null).transform;
 		menu.ShowRoomCamera = Make("ShowRoomCamera", null, typeof(MainMenuCamera)).transform;
-		menu.ShowRoomCamera.position = new Vector3(-303.5f, 0, 0);
 		menu.ShowRoomCamera.GetComponent<MainMenuCamera>().scroller = menu.scrollViewCars.gameObject;
 		for(int i = 0; i < 5; i++)
 		{
@@ -81,6 +80,7 @@ public static class Scenes
 			if(i > 0)
 				Make("Lock" + i, menu.pannelButton);
 		}
+		menu.ShowRoomCamera.position = new Vector3(-303.5f, 0, 0);
 		menu.carpanel = Make("CarPanel", canvas.transform).transform;
 	}
 

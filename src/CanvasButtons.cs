@@ -237,7 +237,7 @@ public class CanvasButtons : MonoBehaviour
 	public void PlayCar()
 	{
 		ClickSound.Play();
-		// Page i picks car i. Pages 1 to 3 only advance to the map list if that car is unlocked,
+		// Page i picks car i. Pages 1 to 4 only advance to the map list if that car is unlocked,
 		// otherwise the tap does nothing.
 		switch (scrollViewCars.GetComponent<UnityEngine.UI.Extensions.ScrollSnap>().CurrentPage())
 		{
@@ -286,6 +286,18 @@ public class CanvasButtons : MonoBehaviour
 				simpleBg.enabled  =true;	
 				}
 				break;
+			case 4:
+				if(PlayerPrefs.GetInt("Car4") == 1)
+				{
+				PlayerPrefs.SetInt("EnableCar" , 4);
+				scrollViewMaps.active = true;
+				scrollViewCars.active = false;
+				pannelButton.active = false;
+				ShowRoom.active = false;
+				ShowRoomCamera.active = false;
+				simpleBg.enabled  =true;	
+				}
+				break;
 		}
 	}
 	
@@ -295,9 +307,9 @@ public class CanvasButtons : MonoBehaviour
 		// and 23.
 		if(PlayerPrefs.GetInt("TotalCoins") >= 50000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 7)
 		{
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins" , PlayerPrefs.GetInt("TotalCoins") -50000) ;
 			PlayerPrefs.SetInt("UnlockScene2" , 1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 		}
 	}
 	
@@ -305,18 +317,18 @@ public class CanvasButtons : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("TotalCoins") >= 100000 &&  PlayerPrefs.GetInt("ExperirnceLevel") >= 15 )
 		{
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins" , PlayerPrefs.GetInt("TotalCoins") - 100000) ;
 			PlayerPrefs.SetInt("UnlockScene3" , 1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 		}
 	}
 	public void Unlock4()
 	{
 		if(PlayerPrefs.GetInt("TotalCoins") >= 150000 &&  PlayerPrefs.GetInt("ExperirnceLevel") >= 23 )
 		{
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins" , PlayerPrefs.GetInt("TotalCoins") - 150000) ;
 			PlayerPrefs.SetInt("UnlockScene4" , 1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 		}
 	}
 	

@@ -28,7 +28,7 @@ namespace UnityEngine
 		/// <summary>True in the frame in which a press is released inside the button.</summary>
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Rect r = Add("Button", position, style.name, text);
+			Rect r = Add("Button", position, style.name + (style.normal.background == null ? "" : " " + style.normal.background.name), text);
 			return Input.GetMouseButtonUp(0) && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 		}
 
