@@ -173,7 +173,7 @@ void OnGUI(){
 				if(onetime)
 				{
 						PlayerPrefs.SetInt(string.Empty + PlayerPrefs.GetInt("ExperirnceLevel")+"stage"+ (int)gamemanager.stageLevel ,1);
-					if(PlayerPrefs.GetInt("stage") <= 9){ 
+					if(PlayerPrefs.GetInt("stage") < 9){ 
 								PlayerPrefs.SetInt ("stage", PlayerPrefs.GetInt ("stage")+1);
 					}else
 					{
