@@ -64,10 +64,7 @@ public class Host
 			Press(arg);
 			break;
 		case "page":
-			var content = (RectTransform)UnityEngine.Object.FindObjectOfType<CanvasButtons>().scrollViewCars.GetChild(0);
-			float shift = -int.Parse(arg) * ((RectTransform)content.GetChild(0)).rect.width - content.offsetMin.x;
-			content.offsetMin = content.offsetMin + new Vector2(shift, 0);
-			content.offsetMax = content.offsetMax + new Vector2(shift, 0);
+			Page(int.Parse(arg));
 			break;
 		case "wait":
 			for(int i = (int)Math.Round(Number(arg) / 0.02f); i > 1 && !Engine.quit; i--)
@@ -108,6 +105,21 @@ public class Host
 			Console.WriteLine("no button " + name);
 		else
 			typeof(CanvasButtons).GetMethod(name).Invoke(menu, null);
+	}
+
+	/// <summary>Drags the car picker's content to page n.</summary>
+	static void Page(int n)
+	{
+		var menu = UnityEngine.Object.FindObjectOfType<CanvasButtons>();
+		if(menu == null)
+		{
+			Console.WriteLine("no menu on screen");
+			return;
+		}
+		var content = (RectTransform)menu.scrollViewCars.GetChild(0);
+		float shift = -n * ((RectTransform)content.GetChild(0)).rect.width - content.offsetMin.x;
+		content.offsetMin = content.offsetMin + new Vector2(shift, 0);
+		content.offsetMax = content.offsetMax + new Vector2(shift, 0);
 	}
 
 	static GameObject Nearest(GameObject car, Func<GameObject, bool> fits)

@@ -29,8 +29,6 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		public override string ToString() { return name; }
-
 		/// <summary>Copies the object with its children and components, named name(Clone); references
 		/// inside the copied tree point at the copies.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
