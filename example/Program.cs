@@ -58,6 +58,7 @@ public class Host
 			break;
 		case "key":
 			Input.SetKey(KeyCode.Escape, true);
+			Engine.Frame();
 			Input.SetKey(KeyCode.Escape, false);
 			break;
 		case "press":

@@ -120,6 +120,8 @@ public static class Scenes
 		power.timeBlack = Tex("timeBlack");
 		power.timeBlue = Tex("timeBlue");
 		power.turboSound = Clip("turbo", 1);
+		power.Magnetsound = Clip("magnet", 1);
+		power.ShieldSound = Clip("shield", 1);
 		power.CoinSound = Clip("coin", 0.5f);
 		power.BigCoin = Clip("big coin", 0.5f);
 		power.BigFootSound = Clip("bigfoot", 1);

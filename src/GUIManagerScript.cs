@@ -73,7 +73,10 @@ void Update(){
 					else
 					{
 						Time.timeScale = 1;
+						AS.enabled = true;
+						AudioListener.volume = 1;
 						gamemanager.gamepaused = false;
+						ConsoliAds.Instance.hideAdmobBanner ();
 					}
 
 			
@@ -146,7 +149,7 @@ void OnGUI(){
 					break;	
 			}
 
-				if (GUI.Button (new Rect (Screen.width * 0.85f,Screen.width*0.15f, Screen.width * 0.15f, Screen.width * 0.15f), string.Empty, pauseBtnTex) || Input.GetKey (KeyCode.Escape)) {
+				if (GUI.Button (new Rect (Screen.width * 0.85f,Screen.width*0.15f, Screen.width * 0.15f, Screen.width * 0.15f), string.Empty, pauseBtnTex)) {
 				AudioListener.volume = 0;
 				Time.timeScale = 0;
 				gamemanager.gamepaused = true;
@@ -297,6 +300,7 @@ void OnGUI(){
 				GUI.DrawTexture(new Rect(Screen.width*0f,Screen.height*0.25f,Screen.width*1f,Screen.height*0.5f),backGround);
 				
 				if (GUI.Button(new Rect (Screen.width*0.15f,Screen.height*0.5f,Screen.width*0.30f,Screen.width*0.2f),string.Empty, homeBtn)) {
+					Time.timeScale = 1;
 					AudioListener.volume = 1;
 					Application.LoadLevel(0);
 					ConsoliAds.Instance.ShowAd (0);

@@ -130,7 +130,6 @@ int noOfLanes;
 						value2 = Random.Range(-2, 3) * 2.5f;
 						
 						Vector3 pos = new Vector3(value2 , 1, PlayerControll.currentWaypoint+ uniqueDis);
-						turboTime = Time.timeSinceLevelLoad + turboDutation;
 						Transform tr = (Transform)Instantiate(truckPower[0], pos, Quaternion.identity);
 					AlwaysForward tr_comp = tr.GetComponent<AlwaysForward> ();
 					tr_comp.targetx = value2;

@@ -65,7 +65,7 @@ public class PlayerControll : MonoBehaviour {
 						i = 1;
 					}
 				}
-				if(Input.GetMouseButtonUp(0)){
+				if(!Input.GetMouseButton(0)){
 					i = 0;
 				}
 			}
@@ -107,7 +107,7 @@ public class PlayerControll : MonoBehaviour {
 		case NoOfLane.FourLane:
 			if(targetx == 5.5f){
 				targetx = 2;
-			}else if(targetx == -2){
+			}else if(targetx == -2 || targetx == -5.5f){
 				targetx = -5.5f;
 			}else{
 				targetx = -2;
@@ -131,7 +131,7 @@ public class PlayerControll : MonoBehaviour {
 			if(targetx == -5.5f){
 				targetx = -2;
 			}else{
-				targetx = (targetx == 2)?5.5f: 2;
+				targetx = (targetx == 2 || targetx == 5.5f)?5.5f: 2;
 			}
 			break;
 		}

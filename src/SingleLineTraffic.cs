@@ -42,7 +42,7 @@ public class SingleLineTraffic : MonoBehaviour {
 			zpoistion = transform.position.z;
 			if (zpoistion%(duration - range)<3 && cangenerate) {
 				cangenerate = false;
-				range = Random.Range(0,(int)(Time.timeSinceLevelLoad/50))*10;
+				range = Random.Range(0,Mathf.Min((int)(Time.timeSinceLevelLoad/50),duration/10))*10;
 				int _index = Random.Range(0,trafficcarobj.Length);
 					
 				Vector3 targetw = new  Vector3(xposition,0.1f,PlayerControll.currentWaypoint+distance); 

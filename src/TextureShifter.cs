@@ -16,7 +16,7 @@ public class TextureShifter : MonoBehaviour
 
     void Update() 
     {
-        float t = 100.0f;
+        float t = Time.timeSinceLevelLoad;
         Vector2 v = Vector2.zero;
         Vector2 scale = materialToShift.mainTextureScale;
                

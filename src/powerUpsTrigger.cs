@@ -332,7 +332,7 @@ public class powerUpsTrigger : MonoBehaviour
     /// </summary>
     private IEnumerator MagnetRoutine(int wait)
     {
-        this.audio.PlayOneShot(this.turboSound);
+        this.audio.PlayOneShot(this.Magnetsound);
         yield return new WaitForSeconds((float)wait);
         this.magnetFx.active = false;
         powerUpsTrigger.magnet = false;
@@ -356,7 +356,7 @@ public class powerUpsTrigger : MonoBehaviour
 
     private IEnumerator ShieldRoutine(int wait)
     {
-        this.audio.PlayOneShot(this.turboSound);
+        this.audio.PlayOneShot(this.ShieldSound);
         yield return new WaitForSeconds((float)wait);
         this.sheildFx.active = false;
         powerUpsTrigger.shield = false;

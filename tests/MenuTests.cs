@@ -56,7 +56,7 @@ public class MenuTests
 		var game = new Game("Car2=1", "Car3=0");
 		string screen = game.Play("press Cars", "page 3", "wait 3");
 		Assert.Contains("ShowRoomCamera x -328.5", screen);
-		Assert.Contains("car3 scale 1.10", screen);
+		Assert.Contains("car3 scale 1.20", screen);
 		Assert.Contains("Lock3", screen);
 		Assert.Contains("CarList", game.Play("press PlayCar"));
 		Assert.Equal(0, Game.Pref("EnableCar"));

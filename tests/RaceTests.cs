@@ -46,12 +46,16 @@ public class RaceTests
 	[Theory]
 	[InlineData(0, "right:3 left:-3 left:-3")]
 	[InlineData(1, "left:-4 left:-4 right:0 right:4 right:4")]
-	[InlineData(2, "left:-2 left:-5.5 right:-2 right:2 right:5.5 left:2")]
+	[InlineData(2, "left:-2 left:-5.5 left:-5.5 right:-2 right:2 right:5.5 right:5.5 left:2")]
 	public void SwipesMoveTheCarBetweenTheMapsLanesAndTheCameraFollows(int lanes, string moves)
 	{
 		var game = Race("OneWay", "NoOfLanes=" + lanes);
 		game.Play("wait 3");
 		Assert.InRange(Player.speed, 115, 116);
+		Material road = Resources.Load<Material>("Material/road texture");
+		float offset = road.mainTextureOffset.x;
+		game.Play("wait 0.1");
+		Assert.NotEqual(offset, road.mainTextureOffset.x);
 		foreach(string move in moves.Split(' '))
 		{
 			game.Play("swipe " + move.Split(':')[0], "wait 2");
@@ -88,6 +92,21 @@ public class RaceTests
 		Assert.All(traffic, t => Assert.True(t.transform.position.z > Car.transform.position.z - 100));
 		Assert.True(gamemanager.coins > coins);
 		Assert.Equal(0, Engine.errors);
+	}
+
+	[Fact]
+	public void TrafficKeepsComingOnceTheSpacingHasShrunkToItsLeast()
+	{
+		var game = Race("OneWay");
+		// The script's own default spacing of 10, so that it has shrunk to its least after 100 s, not 550 s.
+		foreach(SingleLineTraffic lane in Car.GetComponents<SingleLineTraffic>())
+			lane.duration = 10;
+		while(Time.timeSinceLevelLoad < 110)
+			game.Play("touch Track", "wait 2.1");
+		GameObject[] before = Live("traf_");
+		game.Play("wait 1");
+		Assert.False(gamemanager.gamefailed);
+		Assert.Equal(new[] { -3f, 3f }, Live("traf_").Except(before).Select(t => t.transform.position.x).Distinct().OrderBy(x => x));
 	}
 
 	[Fact]
@@ -133,7 +152,12 @@ public class RaceTests
 	public void PowerUpsAppearAheadInTheMapsLanesAndGoOnceBehind(int lanes, float[] xs)
 	{
 		var game = Race("Timebeat", "NoOfLanes=" + lanes);
-		game.Play("wait 30");
+		game.Play("wait 14");
+		GameObject[] turbos = Live("turbo(Clone)");
+		game.Play("wait 2");
+		// The bigfoot truck came at 13 s; the turbo still comes every 5 s.
+		Assert.NotEmpty(Live("turbo(Clone)").Except(turbos));
+		game.Play("wait 14");
 		foreach(string kind in "magnet turbo shield money BigCoin bon_bigfoot bonus_time".Split(' '))
 			Assert.NotEmpty(Live(kind + "(Clone)"));
 		Assert.All(Live("(Clone)").Where(go => go.GetComponent<powerUpsScript>() != null || go.name.StartsWith("bon_")), go => Assert.Contains(go.transform.position.x, xs));
@@ -241,6 +265,7 @@ public class RaceTests
 		Assert.Contains("TextField timeStyle", game.Play("wait 0.1"));
 		game.Play("wait 30", "tap 0.3 0.556");
 		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("ConsoliAds.ShowAd 0", game.output.ToString());
 	}
 
@@ -290,6 +315,7 @@ public class RaceTests
 		Assert.True(gamemanager.gamepaused);
 		game.Play("key escape");
 		Assert.False(gamemanager.gamepaused);
+		Assert.Equal(1, AudioListener.volume);
 		game.Play(PauseButton, "tap 0.25 0.6");
 		Assert.Equal(0, Application.loadedLevel);
 	}

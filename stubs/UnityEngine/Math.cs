@@ -116,6 +116,8 @@ namespace UnityEngine
 
 		public static float Abs(float f) { return Math.Abs(f); }
 
+		public static int Min(int a, int b) { return Math.Min(a, b); }
+
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 	}
 
