@@ -81,8 +81,8 @@ public class InstnatiatePath : MonoBehaviour {
 			}
 			break;
 		}
-		for(int i=0;i<8;i++){
-			instantiatedTracks[i] = Instantiate(tracks[(int)i/2], Vector3.zero, Quaternion.identity) as GameObject;
+		for(int i=0;i<instantiatedTracks.Length;i++){
+			instantiatedTracks[i] = Instantiate(tracks[i/2], Vector3.zero, Quaternion.identity) as GameObject;
 		}
 		distance = 715.5f;
 	}
@@ -95,7 +95,7 @@ public class InstnatiatePath : MonoBehaviour {
 		if(other.name.Contains("Track")){
 			int rand;
 			do{
-				rand = Random.Range(0,8);
+				rand = Random.Range(0,instantiatedTracks.Length);
 			}while(instantiatedTracks[rand].GetComponent<Trackscript>().isUsed);
 			instantiatedTracks[rand].transform.position = new Vector3(0f,0f,distance);
 			instantiatedTracks[rand].GetComponent<Trackscript>().isUsed = true;
