@@ -104,45 +104,45 @@ void OnGUI(){
 		switch(gamemanager.stageLevel)
 			{
 				case gamemanager.enStageLevel.bigCoins:
-							goaltask2 = powerUpsTrigger.bigCoinsInc+string.Empty+" / "+string.Empty+bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+							goaltask2 = powerUpsTrigger.bigCoinsInc+" / "+bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 							if (powerUpsTrigger.bigCoinsInc>= bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 					  		goalAchived = true;
 
 							
 					break;
 				case gamemanager.enStageLevel.coins:
-					goaltask2 = powerUpsTrigger.coinsInc+string.Empty+" / "+string.Empty+coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goaltask2 = powerUpsTrigger.coinsInc+" / "+coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.coinsInc >= coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
 				case gamemanager.enStageLevel.destroyVehiclesTurbo:
-					goaltask2 = powerUpsTrigger.turboInc+string.Empty+" / "+" "+string.Empty+destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goaltask2 = powerUpsTrigger.turboInc+" / "+" "+destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.turboInc >=destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;	
 				case gamemanager.enStageLevel.coverDistance:
 				default:
-					goaltask2 = powerUpsTrigger.distanceCovered+string.Empty+" / "+string.Empty+CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goaltask2 = powerUpsTrigger.distanceCovered+" / "+CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.distanceCovered >=CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
 				case gamemanager.enStageLevel.collectNos:
-					goaltask2 = powerUpsTrigger.turboCounter+string.Empty+" / "+string.Empty+CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goaltask2 = powerUpsTrigger.turboCounter+" / "+CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.turboCounter >=CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
 				case gamemanager.enStageLevel.destroyPoliceTurbo:
-					goaltask2 = powerUpsTrigger.policeCar+string.Empty+"/"+string.Empty+destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goaltask2 = powerUpsTrigger.policeCar+"/"+destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.policeCar >=destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;	
 				case gamemanager.enStageLevel.destroyVehiclesShield:
-					goaltask2 = powerUpsTrigger.shieldInc+string.Empty+" / "+string.Empty+destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goaltask2 = powerUpsTrigger.shieldInc+" / "+destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.shieldInc >=destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
@@ -175,7 +175,7 @@ void OnGUI(){
 				GUI.TextField (new Rect (Screen.width * 0.25f, Screen.width * 1.4f, Screen.width * 0.5f, Screen.height * 0.1f), "Goal Accomplished", style);
 				if(onetime)
 				{
-						PlayerPrefs.SetInt(string.Empty + PlayerPrefs.GetInt("ExperirnceLevel")+"stage"+ (int)gamemanager.stageLevel ,1);
+						PlayerPrefs.SetInt(PlayerPrefs.GetInt("ExperirnceLevel")+"stage"+ (int)gamemanager.stageLevel ,1);
 					if(PlayerPrefs.GetInt("stage") < 9){ 
 								PlayerPrefs.SetInt ("stage", PlayerPrefs.GetInt ("stage")+1);
 					}else

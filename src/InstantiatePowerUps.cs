@@ -151,7 +151,7 @@ int noOfLanes;
 						
 						Vector3 pos = new Vector3(value2 , 1, PlayerControll.currentWaypoint+ uniqueDis);
 						bonusTimeTime = Time.timeSinceLevelLoad + bonusTimeDuration;
-						Transform bonustimepowerup = (Transform)Instantiate(bonusTime, pos, Quaternion.identity);	
+						Instantiate(bonusTime, pos, Quaternion.identity);	
 					}
 				}	
 				

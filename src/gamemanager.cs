@@ -67,7 +67,7 @@ public class gamemanager : MonoBehaviour
 		int rand;
 		do {
 			rand = Random.Range (0,10);
-		} while (PlayerPrefs.GetInt (string.Empty + 
+		} while (PlayerPrefs.GetInt (
 		              PlayerPrefs.GetInt ("ExperirnceLevel") 
 		              + "stage" + rand ) == 1);
 		switch (rand) {

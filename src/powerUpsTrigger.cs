@@ -116,26 +116,24 @@ public class powerUpsTrigger : MonoBehaviour
         base.transform.GetComponent<GUIManagerScript>().enabled = false;
         this.oneTime = true;
         powerUpsTrigger.turboCount = 0;
-        // The chained assignment also sets timeBeat to 0. It is overwritten from PlayerPrefs a few
-        // lines below.
-        int zero = this.timeBeat = 0;
-        powerUpsTrigger.truckCounter = zero;
-        powerUpsTrigger.turboCounter = zero;
-        powerUpsTrigger.truchHitPolice = zero;
-        powerUpsTrigger.truckHitCars = zero;
-        powerUpsTrigger.policeCar = zero;
-        powerUpsTrigger.bigCoinsInc = zero;
-        powerUpsTrigger.coinsInc = zero;
-        powerUpsTrigger.distanceCovered = zero;
-        powerUpsTrigger.shieldInc = zero;
-        powerUpsTrigger.turboInc = zero;
-        bool off = false;
-        powerUpsTrigger.truck = off;
-        powerUpsTrigger.magnet = off;
-        powerUpsTrigger.shield = off;
-        powerUpsTrigger.turbo = off;
+        // timeBeat is overwritten from PlayerPrefs a few lines below.
+        this.timeBeat = 0;
+        powerUpsTrigger.truckCounter = 0;
+        powerUpsTrigger.turboCounter = 0;
+        powerUpsTrigger.truchHitPolice = 0;
+        powerUpsTrigger.truckHitCars = 0;
+        powerUpsTrigger.policeCar = 0;
+        powerUpsTrigger.bigCoinsInc = 0;
+        powerUpsTrigger.coinsInc = 0;
+        powerUpsTrigger.distanceCovered = 0;
+        powerUpsTrigger.shieldInc = 0;
+        powerUpsTrigger.turboInc = 0;
+        powerUpsTrigger.truck = false;
+        powerUpsTrigger.magnet = false;
+        powerUpsTrigger.shield = false;
+        powerUpsTrigger.turbo = false;
         // The font size is 5% of the screen height, for example 54 on a 1080-pixel screen.
-        this.timeStyle.fontSize = (int)((float)Screen.height * 0.05f);
+        this.timeStyle.fontSize = (int)(Screen.height * 0.05f);
         this.NosTime = 0f;
         base.transform.GetComponent<GUIManagerScript>().enabled = true;
         this.timeBeat = PlayerPrefs.GetInt("TimeBeat");
@@ -297,31 +295,31 @@ public class powerUpsTrigger : MonoBehaviour
         if (!gamemanager.gamefailed && !gamemanager.gamefinished && !gamemanager.gamepaused)
         {
             // Whole seconds left, truncated toward zero.
-            GUI.TextField(new Rect(0f, (float)Screen.width * 0.2f, (float)Screen.width * 0.15f, (float)Screen.height * 0.01f), ((int)(this.time - Time.timeSinceLevelLoad)).ToString() + "''", this.timeStyle);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.95f, (float)Screen.height * 0.2f, (float)Screen.width * 0.025f, (float)Screen.width * 0.4f), this.turboBlack);
+            GUI.TextField(new Rect(0f, Screen.width * 0.2f, Screen.width * 0.15f, Screen.height * 0.01f), ((int)(this.time - Time.timeSinceLevelLoad)).ToString() + "''", this.timeStyle);
+            GUI.DrawTexture(new Rect(Screen.width * 0.95f, Screen.height * 0.2f, Screen.width * 0.025f, Screen.width * 0.4f), this.turboBlack);
             if (this.NosTime > Time.timeSinceLevelLoad)
             {
                 // The blue bar shrinks from the top. With 4 s of turbo left it is 40% of full
                 // height, offset down by 60%.
-                GUI.DrawTexture(new Rect((float)Screen.width * 0.95f, (float)Screen.height * 0.2f + (float)Screen.width * 0.4f * (1f - (this.NosTime - Time.timeSinceLevelLoad) / 10f), (float)Screen.width * 0.025f, (float)Screen.width * 0.4f * (this.NosTime - Time.timeSinceLevelLoad) / 10f), this.turboBlue);
+                GUI.DrawTexture(new Rect(Screen.width * 0.95f, Screen.height * 0.2f + Screen.width * 0.4f * (1f - (this.NosTime - Time.timeSinceLevelLoad) / 10f), Screen.width * 0.025f, Screen.width * 0.4f * (this.NosTime - Time.timeSinceLevelLoad) / 10f), this.turboBlue);
             }
             if (this.timeBeat == 0)
             {
-                GUI.DrawTexture(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.2f, (float)Screen.width * 0.05f, (float)Screen.height * 0.5f), this.timeBlack);
+                GUI.DrawTexture(new Rect(Screen.width * 0.03f, Screen.height * 0.2f, Screen.width * 0.05f, Screen.height * 0.5f), this.timeBlack);
                 if (this.time > Time.timeSinceLevelLoad)
                 {
                     // The divisor 25 matches the longest countdown in this mode, so the bar is
                     // full right after a renewal.
-                    GUI.DrawTexture(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.2f + (float)Screen.height * 0.5f * (1f - (this.time - Time.timeSinceLevelLoad) / 25f), (float)Screen.width * 0.05f, (float)Screen.height * 0.5f * (this.time - Time.timeSinceLevelLoad) / 25f), this.timeBlue);
+                    GUI.DrawTexture(new Rect(Screen.width * 0.03f, Screen.height * 0.2f + Screen.height * 0.5f * (1f - (this.time - Time.timeSinceLevelLoad) / 25f), Screen.width * 0.05f, Screen.height * 0.5f * (this.time - Time.timeSinceLevelLoad) / 25f), this.timeBlue);
                 }
             }
             else
             {
-                GUI.DrawTexture(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.2f, (float)Screen.width * 0.05f, (float)Screen.height * 0.5f), this.timeBlack);
+                GUI.DrawTexture(new Rect(Screen.width * 0.03f, Screen.height * 0.2f, Screen.width * 0.05f, Screen.height * 0.5f), this.timeBlack);
                 if (this.time > Time.timeSinceLevelLoad)
                 {
                     // The divisor 100 matches the fixed TimeBeat countdown.
-                    GUI.DrawTexture(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.2f + (float)Screen.height * 0.5f * (1f - (this.time - Time.timeSinceLevelLoad) / 100f), (float)Screen.width * 0.05f, (float)Screen.height * 0.5f * (this.time - Time.timeSinceLevelLoad) / 100f), this.timeBlue);
+                    GUI.DrawTexture(new Rect(Screen.width * 0.03f, Screen.height * 0.2f + Screen.height * 0.5f * (1f - (this.time - Time.timeSinceLevelLoad) / 100f), Screen.width * 0.05f, Screen.height * 0.5f * (this.time - Time.timeSinceLevelLoad) / 100f), this.timeBlue);
                 }
             }
         }
@@ -333,7 +331,7 @@ public class powerUpsTrigger : MonoBehaviour
     private IEnumerator MagnetRoutine(int wait)
     {
         this.audio.PlayOneShot(this.Magnetsound);
-        yield return new WaitForSeconds((float)wait);
+        yield return new WaitForSeconds(wait);
         this.magnetFx.active = false;
         powerUpsTrigger.magnet = false;
         base.StopCoroutine("MagnetRoutine");
@@ -342,7 +340,7 @@ public class powerUpsTrigger : MonoBehaviour
 
     private IEnumerator TurboRoutine(int wait)
     {
-        yield return new WaitForSeconds((float)wait);
+        yield return new WaitForSeconds(wait);
         this.turboFx.active = false;
         powerUpsTrigger.turbo = false;
         this.cameraTurboFx.active = false;
@@ -357,7 +355,7 @@ public class powerUpsTrigger : MonoBehaviour
     private IEnumerator ShieldRoutine(int wait)
     {
         this.audio.PlayOneShot(this.ShieldSound);
-        yield return new WaitForSeconds((float)wait);
+        yield return new WaitForSeconds(wait);
         this.sheildFx.active = false;
         powerUpsTrigger.shield = false;
         base.StopCoroutine("ShieldRoutine");
