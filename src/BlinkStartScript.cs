@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Blinks between the chosen car and secondCar every 0.5 s for the first 2 s. It then shows
-/// secondCar steadily until 13 s and blinks again until DisbleScript restores the car.
+/// secondCar steadily until 13 s and blinks again until DisableScript restores the car.
 /// </summary>
 public class BlinkStartScript : MonoBehaviour {
 	public Transform[] playeraCar;
@@ -39,8 +39,8 @@ public class BlinkStartScript : MonoBehaviour {
 				{
 					// oneTime schedules the 15 s shutdown only once per enable, on the first
 					// switch back to the player car.
-					CancelInvoke("DisbleScript");	
-					Invoke("DisbleScript", 15f);
+					CancelInvoke("DisableScript");	
+					Invoke("DisableScript", 15f);
 					oneTime = false;
 				}
 			}
@@ -77,7 +77,7 @@ public class BlinkStartScript : MonoBehaviour {
 			}
 		}
 	}
-	void DisbleScript()
+	void DisableScript()
 	{
 		playeraCar[index].active = true;
 		secondCar.active = false;

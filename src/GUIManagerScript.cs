@@ -33,7 +33,7 @@ public GUIStyle restartBtn;
 public GUIStyle resumeBtn;
 
 public Sprite coinTexture;
-bool flag=true;
+bool firstGameOverFrame=true;
 
 public static bool showUI=false;
 
@@ -49,7 +49,7 @@ int timeBeat = 0;
 	public AudioScript AS;
 void Start(){
 		ConsoliAds.Instance.hideAdmobBanner ();
-	flag = true;
+	firstGameOverFrame = true;
 	goalAchived = false;
 	onetime = true;
 	timeBeat = PlayerPrefs.GetInt ("TimeBeat");
@@ -87,11 +87,11 @@ void Update(){
 			BusHorn.volume = 0.5f;
 			BusHorn.Play ();
 			Debug.Log("s");
-			StartCoroutine (waitfor());
+			StartCoroutine (waitForHorn());
 		}
 
 }
-	IEnumerator waitfor()
+	IEnumerator waitForHorn()
 	{
 		yield return new WaitForSeconds (8.5f);
 		playaudio = 0;
@@ -99,50 +99,50 @@ void Update(){
 void OnGUI(){
 	if (!gamemanager.gamefailed && !gamemanager.gamefinished && !gamemanager.gamepaused) {
 			string goaltask = string.Empty;
-			string goaltask2 = string.Empty;
+			string goalProgress = string.Empty;
 
 		switch(gamemanager.stageLevel)
 			{
 				case gamemanager.enStageLevel.bigCoins:
-							goaltask2 = powerUpsTrigger.bigCoinsInc+" / "+bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+							goalProgress = powerUpsTrigger.bigCoinsInc+" / "+bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 							if (powerUpsTrigger.bigCoinsInc>= bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 					  		goalAchived = true;
 
 							
 					break;
 				case gamemanager.enStageLevel.coins:
-					goaltask2 = powerUpsTrigger.coinsInc+" / "+coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goalProgress = powerUpsTrigger.coinsInc+" / "+coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.coinsInc >= coins*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
 				case gamemanager.enStageLevel.destroyVehiclesTurbo:
-					goaltask2 = powerUpsTrigger.turboInc+" / "+" "+destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goalProgress = powerUpsTrigger.turboInc+" / "+" "+destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.turboInc >=destroyVehicleTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;	
 				case gamemanager.enStageLevel.coverDistance:
 				default:
-					goaltask2 = powerUpsTrigger.distanceCovered+" / "+CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goalProgress = powerUpsTrigger.distanceCovered+" / "+CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.distanceCovered >=CoverDistance*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
 				case gamemanager.enStageLevel.collectNos:
-					goaltask2 = powerUpsTrigger.turboCounter+" / "+CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goalProgress = powerUpsTrigger.turboCounter+" / "+CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.turboCounter >=CollectNOS*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;
 				case gamemanager.enStageLevel.destroyPoliceTurbo:
-					goaltask2 = powerUpsTrigger.policeCar+"/"+destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goalProgress = powerUpsTrigger.policeCar+"/"+destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.policeCar >=destroyPoliceTurbo*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
 					break;	
 				case gamemanager.enStageLevel.destroyVehiclesShield:
-					goaltask2 = powerUpsTrigger.shieldInc+" / "+destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
+					goalProgress = powerUpsTrigger.shieldInc+" / "+destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1);
 					if (powerUpsTrigger.shieldInc >=destroyVehiclesShield*(PlayerPrefs.GetInt("ExperirnceLevel")+1))
 						goalAchived = true;
 					
@@ -168,7 +168,7 @@ void OnGUI(){
 		if (!goalAchived) {
 					GUI.TextField (new Rect (Screen.width * 0.25f, Screen.width * 1.42f, Screen.width * 0.5f, Screen.height * 0.1f), goaltask, style);
 
-				GUI.TextField (new Rect (Screen.width * 0.25f, Screen.width * 1.48f, Screen.width * 0.5f, Screen.height * 0.1f), goaltask2, scoreStyle);
+				GUI.TextField (new Rect (Screen.width * 0.25f, Screen.width * 1.48f, Screen.width * 0.5f, Screen.height * 0.1f), goalProgress, scoreStyle);
 		}
 		else{
 			
@@ -224,25 +224,25 @@ void OnGUI(){
 			GUI.TextField (new Rect (Screen.width * 0.5f, Screen.width * 0.03f, Screen.width * 0.50f - Screen.width * 0.15f, Screen.height * 0.05f), powerUpsTrigger.distanceCovered.ToString()+"+", distanceStyle);
 		 
 		
-			Rect GUItp = new Rect(Screen.width*0.8f, Screen.height*0.2f, Screen.width*0.2f,Screen.width*0.4f);
-			GUI.BeginGroup(GUItp);
+			Rect turboGroup = new Rect(Screen.width*0.8f, Screen.height*0.2f, Screen.width*0.2f,Screen.width*0.4f);
+			GUI.BeginGroup(turboGroup);
 		
 			if (powerUpsTrigger.turboCount >= 1) {
-				GUI.DrawTexture(new Rect (GUItp.width*0.1f, GUItp.height*0.66f, GUItp.height*0.33f*0.76f, GUItp.height*0.35f), turboOn);
+				GUI.DrawTexture(new Rect (turboGroup.width*0.1f, turboGroup.height*0.66f, turboGroup.height*0.33f*0.76f, turboGroup.height*0.35f), turboOn);
 			}else{
-				GUI.DrawTexture(new Rect (GUItp.width*0.1f, GUItp.height*0.66f, GUItp.height*0.33f*0.77f, GUItp.height*0.35f), turboOff);
+				GUI.DrawTexture(new Rect (turboGroup.width*0.1f, turboGroup.height*0.66f, turboGroup.height*0.33f*0.77f, turboGroup.height*0.35f), turboOff);
 			}
 			
 			if (powerUpsTrigger.turboCount >= 2) {
-				GUI.DrawTexture(new Rect (GUItp.width*0.1f, GUItp.height*0.33f, GUItp.height*0.33f*0.77f, GUItp.height*0.35f), turboOn);
+				GUI.DrawTexture(new Rect (turboGroup.width*0.1f, turboGroup.height*0.33f, turboGroup.height*0.33f*0.77f, turboGroup.height*0.35f), turboOn);
 			}else{
-				GUI.DrawTexture(new Rect (GUItp.width*0.1f, GUItp.height*0.33f, GUItp.height*0.33f*0.76f, GUItp.height*0.35f), turboOff);
+				GUI.DrawTexture(new Rect (turboGroup.width*0.1f, turboGroup.height*0.33f, turboGroup.height*0.33f*0.76f, turboGroup.height*0.35f), turboOff);
 			}
 			
 			if (powerUpsTrigger.turboCount >= 3) {
-				GUI.DrawTexture(new Rect (GUItp.width*0.1f, GUItp.height*0.0f, GUItp.height*0.33f*0.76f, GUItp.height*0.35f), turboOn);
+				GUI.DrawTexture(new Rect (turboGroup.width*0.1f, turboGroup.height*0.0f, turboGroup.height*0.33f*0.76f, turboGroup.height*0.35f), turboOn);
 			}else{
-				GUI.DrawTexture(new Rect (GUItp.width*0.1f, GUItp.height*0.0f, GUItp.height*0.33f*0.76f, GUItp.height*0.35f), turboOff);
+				GUI.DrawTexture(new Rect (turboGroup.width*0.1f, turboGroup.height*0.0f, turboGroup.height*0.33f*0.76f, turboGroup.height*0.35f), turboOff);
 			}
 			
 
@@ -281,7 +281,7 @@ void OnGUI(){
 
 		}
 		if (showUI) {
-				if(flag)
+				if(firstGameOverFrame)
 				{
 					AudioListener.volume = 0;
 				
@@ -289,7 +289,7 @@ void OnGUI(){
 							ConsoliAds.Instance.ShowAd (2);
 					ConsoliAds.Instance.showAdmobBanner ();
 
-					flag = !flag;
+					firstGameOverFrame = !firstGameOverFrame;
 				}
 				coinStyle.fontSize=(int)(Screen.height*0.045f);
 				distanceStyle.fontSize=(int)(Screen.height*0.045f);

@@ -31,7 +31,7 @@ int noOfLanes;
 		coinsTime = Time.timeSinceLevelLoad + coinsDutation;
 		truckTime = Time.timeSinceLevelLoad+ truckDuration;
 		bonusTimeTime = Time.timeSinceLevelLoad + bonusTimeDuration;
-		StartCoroutine (waitTwoSce ());
+		StartCoroutine (waitTwoSec ());
 	}
 
 	void Update () {
@@ -40,38 +40,38 @@ int noOfLanes;
 				
 						int uniqueDis = Random.Range(1000, 2000);
 						
-						float value = 0;
+						float laneX = 0;
 						if (noOfLanes == 0) 
-							value = Random.Range(0, 2) * 4 - 2;
+							laneX = Random.Range(0, 2) * 4 - 2;
 						else if (noOfLanes == 1) 
-							value = Random.Range(-1, 2) * 4;
+							laneX = Random.Range(-1, 2) * 4;
 						else if (noOfLanes == 2)
-							value = Random.Range(-2, 3) * 2.5f;
+							laneX = Random.Range(-2, 3) * 2.5f;
 						
 						
-						Vector3 pos = new Vector3(value , 1f, PlayerControll.currentWaypoint + uniqueDis);
+						Vector3 pos = new Vector3(laneX , 1f, PlayerControll.currentWaypoint + uniqueDis);
 						magnetTime = Time.timeSinceLevelLoad + magnetDutation;
-						Transform dub = (Transform)Instantiate(magnet, pos, Quaternion.Euler(90,0,0));	
-				dub.GetComponent<powerUpsScript> ().enabled=true;
+						Transform powerUp = (Transform)Instantiate(magnet, pos, Quaternion.Euler(90,0,0));	
+				powerUp.GetComponent<powerUpsScript> ().enabled=true;
 
 			}
 			if (shieldTime < Time.timeSinceLevelLoad) {
 				
 						int uniqueDis = Random.Range(1000, 2000);
 						
-						float value = 0;
+						float laneX = 0;
 						if (noOfLanes == 0) 
-							value = Random.Range(0, 2) * 4 - 2;
+							laneX = Random.Range(0, 2) * 4 - 2;
 						else if (noOfLanes == 1) 
-							value = Random.Range(-1, 2) * 4;
+							laneX = Random.Range(-1, 2) * 4;
 						else if (noOfLanes == 2)
-							value = Random.Range(-2, 3) * 2.5f;
+							laneX = Random.Range(-2, 3) * 2.5f;
 				
 				
-						Vector3 pos = new Vector3(value , 1, PlayerControll.currentWaypoint+ uniqueDis);
+						Vector3 pos = new Vector3(laneX , 1, PlayerControll.currentWaypoint+ uniqueDis);
 						shieldTime = Time.timeSinceLevelLoad + shieldDutation;
-						Transform dub = (Transform)Instantiate(shield, pos, Quaternion.identity);	
-				dub.GetComponent<powerUpsScript> ().enabled=true;
+						Transform powerUp = (Transform)Instantiate(shield, pos, Quaternion.identity);	
+				powerUp.GetComponent<powerUpsScript> ().enabled=true;
 				
 			}
 
@@ -79,34 +79,34 @@ int noOfLanes;
 				
 						int uniqueDis = Random.Range(1000, 2000);
 				
-						float value2 = 0;
+						float laneX = 0;
 				if (noOfLanes == 0) 
-					value2 = Random.Range(0, 2) * 4 - 2;
+					laneX = Random.Range(0, 2) * 4 - 2;
 				else if (noOfLanes == 1) 
-					value2 = Random.Range(-1, 2) * 4;
+					laneX = Random.Range(-1, 2) * 4;
 				else if (noOfLanes == 2)
-					value2 = Random.Range(-2, 3) * 2.5f;
+					laneX = Random.Range(-2, 3) * 2.5f;
 				
 				
-						Vector3 pos = new Vector3(value2 , 1, PlayerControll.currentWaypoint+ uniqueDis);
+						Vector3 pos = new Vector3(laneX , 1, PlayerControll.currentWaypoint+ uniqueDis);
 						turboTime = Time.timeSinceLevelLoad + turboDutation;
-						Transform dub = (Transform)Instantiate(turbo, pos, Quaternion.identity);	
-				dub.GetComponent<powerUpsScript> ().enabled=true;
+						Transform powerUp = (Transform)Instantiate(turbo, pos, Quaternion.identity);	
+				powerUp.GetComponent<powerUpsScript> ().enabled=true;
 			}
 
 			if (coinsTime < Time.timeSinceLevelLoad) {
 				
 						int uniqueDis = Random.Range(1000, 2000);
 				
-						float value2 = 0;
+						float laneX = 0;
 				if (noOfLanes == 0) 
-					value2 = Random.Range(0, 2) * 4 - 2;
+					laneX = Random.Range(0, 2) * 4 - 2;
 				else if (noOfLanes == 1) 
-					value2 = Random.Range(-1, 2) * 4;
+					laneX = Random.Range(-1, 2) * 4;
 				else if (noOfLanes == 2)
-					value2 = Random.Range(-2, 3) * 2.5f;
+					laneX = Random.Range(-2, 3) * 2.5f;
 				
-						Vector3 pos = new Vector3(value2 , 1, PlayerControll.currentWaypoint+ uniqueDis);
+						Vector3 pos = new Vector3(laneX , 1, PlayerControll.currentWaypoint+ uniqueDis);
 						coinsTime = Time.timeSinceLevelLoad + coinsDutation;
 					int coinSmallBig = Random.Range(0,6);
 					if(coinSmallBig < 4)
@@ -114,26 +114,26 @@ int noOfLanes;
 					else 
 						coinSmallBig = 1;
 
-						Transform dub = (Transform)Instantiate(coins[coinSmallBig], pos, Quaternion.identity);	
-				dub.GetComponent<powerUpsScript> ().enabled=true;
+						Transform powerUp = (Transform)Instantiate(coins[coinSmallBig], pos, Quaternion.identity);	
+				powerUp.GetComponent<powerUpsScript> ().enabled=true;
 			}
 			if (truckTime < Time.timeSinceLevelLoad) {
 				
 						int uniqueDis = Random.Range(1000, 2000);
 						
-						float value2 = 0;
+						float laneX = 0;
 					if (noOfLanes == 0) 
-						value2 = Random.Range(0, 2) * 4 - 2;
+						laneX = Random.Range(0, 2) * 4 - 2;
 					else if (noOfLanes == 1) 
-						value2 = Random.Range(-1, 2) * 4;
+						laneX = Random.Range(-1, 2) * 4;
 					else if (noOfLanes == 2)
-						value2 = Random.Range(-2, 3) * 2.5f;
+						laneX = Random.Range(-2, 3) * 2.5f;
 						
-						Vector3 pos = new Vector3(value2 , 1, PlayerControll.currentWaypoint+ uniqueDis);
-						Transform tr = (Transform)Instantiate(truckPower[0], pos, Quaternion.identity);
-					AlwaysForward tr_comp = tr.GetComponent<AlwaysForward> ();
-					tr_comp.targetx = value2;
-					tr_comp.Speed = 65;
+						Vector3 pos = new Vector3(laneX , 1, PlayerControll.currentWaypoint+ uniqueDis);
+						Transform truck = (Transform)Instantiate(truckPower[0], pos, Quaternion.identity);
+					AlwaysForward truckForward = truck.GetComponent<AlwaysForward> ();
+					truckForward.targetx = laneX;
+					truckForward.Speed = 65;
 						truckTime = Time.timeSinceLevelLoad+ truckDuration;
 					}
 			if (bonusTimeTime < Time.timeSinceLevelLoad) {
@@ -141,15 +141,15 @@ int noOfLanes;
 					if(PlayerPrefs.GetInt("TimeBeat") == 1){
 						int uniqueDis = Random.Range(1000, 2000);
 					
-						float value2 = 0;
+						float laneX = 0;
 						if (noOfLanes == 0) 
-							value2 = Random.Range(0, 2) * 4 - 2;
+							laneX = Random.Range(0, 2) * 4 - 2;
 						else if (noOfLanes == 1) 
-							value2 = Random.Range(-1, 2) * 4;
+							laneX = Random.Range(-1, 2) * 4;
 						else if (noOfLanes == 2)
-							value2 = Random.Range(-2, 3) * 2.5f;
+							laneX = Random.Range(-2, 3) * 2.5f;
 						
-						Vector3 pos = new Vector3(value2 , 1, PlayerControll.currentWaypoint+ uniqueDis);
+						Vector3 pos = new Vector3(laneX , 1, PlayerControll.currentWaypoint+ uniqueDis);
 						bonusTimeTime = Time.timeSinceLevelLoad + bonusTimeDuration;
 						Instantiate(bonusTime, pos, Quaternion.identity);	
 					}
@@ -157,10 +157,10 @@ int noOfLanes;
 				
 			}
 	}
-	IEnumerator waitTwoSce()
+	IEnumerator waitTwoSec()
 	{
 		yield return new WaitForSeconds (2);
 		noOfLanes = (int)transform.GetComponent<PlayerControll> ().noOfLanes;
-		StopCoroutine (waitTwoSce ());
+		StopCoroutine (waitTwoSec ());
 	}
 }

@@ -8,11 +8,11 @@ public class PlayerControll : MonoBehaviour {
 	}
 
 	GameObject way;
-	SwipeControls swpc;
+	SwipeControls swipeControls;
 	public static float currentWaypoint;
 	public float speed = 2f;
 	float targetx;
-	int i = 0;
+	int tapped = 0;
 	public float cameradistance = 5f;
 	public Transform lookat;
 	public Transform[] particle;
@@ -37,7 +37,7 @@ public class PlayerControll : MonoBehaviour {
 		time = 0.0f;
 		left = right = false;
 		targetx =0.0f;
-		swpc = GetComponent<SwipeControls>();
+		swipeControls = GetComponent<SwipeControls>();
 	}
 	
 	// Update is called once per frame
@@ -46,7 +46,7 @@ public class PlayerControll : MonoBehaviour {
 		currentWaypoint = transform.position.z;
 		if (!gamemanager.gamefailed && !gamemanager.gamefinished && !gamemanager.gamepaused) {
 			if(gamemanager.isswipe){
-				string direction = swpc.getSwipeDirection ().ToString ();
+				string direction = swipeControls.getSwipeDirection ().ToString ();
 				if (direction == "Right") {
 					MoveRight ();
 				}
@@ -56,17 +56,17 @@ public class PlayerControll : MonoBehaviour {
 			}else{
 				if (Input.GetMouseButton(0) )
 				{
-					if(Input.mousePosition.x >= Screen.width/2 && i == 0){
+					if(Input.mousePosition.x >= Screen.width/2 && tapped == 0){
 						MoveRight();
-						i = 1;
+						tapped = 1;
 					}
-					if(Input.mousePosition.x < Screen.width/2 && i == 0){
+					if(Input.mousePosition.x < Screen.width/2 && tapped == 0){
 						MoveLeft();
-						i = 1;
+						tapped = 1;
 					}
 				}
 				if(!Input.GetMouseButton(0)){
-					i = 0;
+					tapped = 0;
 				}
 			}
 		}

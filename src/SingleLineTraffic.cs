@@ -9,7 +9,7 @@ public class SingleLineTraffic : MonoBehaviour {
 		Rightline,
 		RightMostLine
 	}
-	float zpoistion;
+	float zposition;
 	bool cangenerate = true;
 	public GameObject[] trafficcarobj;
 	public float speed;
@@ -39,8 +39,8 @@ public class SingleLineTraffic : MonoBehaviour {
 	// Update is called once per frame
 	void Update (){
 		if (!gamemanager.gamefailed && !gamemanager.gamefinished && !gamemanager.gamepaused) {
-			zpoistion = transform.position.z;
-			if (zpoistion%(duration - range)<3 && cangenerate) {
+			zposition = transform.position.z;
+			if (zposition%(duration - range)<3 && cangenerate) {
 				cangenerate = false;
 				range = Random.Range(0,Mathf.Min((int)(Time.timeSinceLevelLoad/50),duration/10))*10;
 				int _index = Random.Range(0,trafficcarobj.Length);
@@ -55,7 +55,7 @@ public class SingleLineTraffic : MonoBehaviour {
 				}
 				trafficcar.GetComponent<AlwaysForward>().Speed = speed;
 			}
-			if(zpoistion%(duration - range) >3){
+			if(zposition%(duration - range) >3){
 				cangenerate = true;
 			}		
 		}
