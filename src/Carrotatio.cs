@@ -2,8 +2,6 @@ using UnityEngine;
  
 public class Carrotatio : MonoBehaviour {
  
-	public Carrotatio() {}
- 
 	// Use this for initialization
 	void Start () 
 	{
