@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -108,12 +107,12 @@ public class powerUpsTrigger : MonoBehaviour
 
     private void Start()
     {
-        this.audio = base.GetComponent<AudioSource>();
-        base.StartCoroutine(this.engineSound());
+        this.audio = GetComponent<AudioSource>();
+        StartCoroutine(this.engineSound());
         this.distanceCount = 0;
         // GUIManagerScript is switched off while the shared statics are reset and switched back on
         // once they hold their start values.
-        base.transform.GetComponent<GUIManagerScript>().enabled = false;
+        transform.GetComponent<GUIManagerScript>().enabled = false;
         this.oneTime = true;
         powerUpsTrigger.turboCount = 0;
         // timeBeat is overwritten from PlayerPrefs a few lines below.
@@ -135,7 +134,7 @@ public class powerUpsTrigger : MonoBehaviour
         // The font size is 5% of the screen height, for example 54 on a 1080-pixel screen.
         this.timeStyle.fontSize = (int)(Screen.height * 0.05f);
         this.NosTime = 0f;
-        base.transform.GetComponent<GUIManagerScript>().enabled = true;
+        transform.GetComponent<GUIManagerScript>().enabled = true;
         this.timeBeat = PlayerPrefs.GetInt("TimeBeat");
         // A TimeBeat of 1 gives one fixed 100-second countdown that is never extended, because
         // track pieces are only counted when timeBeat is 0. Any other value gives 25 seconds that
@@ -154,7 +153,6 @@ public class powerUpsTrigger : MonoBehaviour
     {
         yield return new WaitForSeconds(2f);
         this.EngineAudio.Play();
-        yield break;
     }
 
     private void Update()
@@ -181,7 +179,7 @@ public class powerUpsTrigger : MonoBehaviour
             }
         }
         // The distance shown is the z position, truncated to an int.
-        powerUpsTrigger.distanceCovered = (int)base.transform.position.z;
+        powerUpsTrigger.distanceCovered = (int)transform.position.z;
     }
 
     private void OnTriggerEnter(Collider other)
@@ -193,22 +191,22 @@ public class powerUpsTrigger : MonoBehaviour
             // holds several keywords triggers every matching branch.
             if (other.name.Contains("magnet"))
             {
-                Transform magnetParticle = (Transform)UnityEngine.Object.Instantiate(this.magnetCollide, this.particlePoint.position, other.transform.rotation);
-                magnetParticle.parent = base.transform;
-                UnityEngine.Object.Destroy(other.gameObject);
+                Transform magnetParticle = (Transform)Instantiate(this.magnetCollide, this.particlePoint.position, other.transform.rotation);
+                magnetParticle.parent = transform;
+                Destroy(other.gameObject);
                 this.magnetFx.active = true;
                 powerUpsTrigger.magnet = true;
                 // Stopping before starting restarts the 5-second window instead of running two
                 // timers. The string form of StartCoroutine is needed for StopCoroutine by name to
                 // work.
-                base.StopCoroutine("MagnetRoutine");
-                base.StartCoroutine("MagnetRoutine", 5);
+                StopCoroutine("MagnetRoutine");
+                StartCoroutine("MagnetRoutine", 5);
             }
             if (other.name.Contains("turbo"))
             {
-                Transform turboParticle = (Transform)UnityEngine.Object.Instantiate(this.turboCollide, this.particlePoint.position, other.transform.rotation);
-                turboParticle.parent = base.transform;
-                UnityEngine.Object.Destroy(other.gameObject);
+                Transform turboParticle = (Transform)Instantiate(this.turboCollide, this.particlePoint.position, other.transform.rotation);
+                turboParticle.parent = transform;
+                Destroy(other.gameObject);
                 this.audio.PlayOneShot(this.turboSound);
                 powerUpsTrigger.turboCounter++;
                 powerUpsTrigger.turboCount++;
@@ -223,45 +221,45 @@ public class powerUpsTrigger : MonoBehaviour
                     // NosTime matches the 10-second TurboRoutine wait, so the bar empties as turbo
                     // ends.
                     this.NosTime = Time.timeSinceLevelLoad + 10f;
-                    base.StopCoroutine("TurboRoutine");
-                    base.transform.GetComponent<PlayerControll>().speed = 170f;
-                    base.StartCoroutine("TurboRoutine", 10);
+                    StopCoroutine("TurboRoutine");
+                    transform.GetComponent<PlayerControll>().speed = 170f;
+                    StartCoroutine("TurboRoutine", 10);
                 }
             }
             if (other.name.Contains("shield"))
             {
-                Transform shieldParticle = (Transform)UnityEngine.Object.Instantiate(this.shieldCollide, this.particlePoint.position, other.transform.rotation);
-                shieldParticle.parent = base.transform;
-                UnityEngine.Object.Destroy(other.gameObject);
+                Transform shieldParticle = (Transform)Instantiate(this.shieldCollide, this.particlePoint.position, other.transform.rotation);
+                shieldParticle.parent = transform;
+                Destroy(other.gameObject);
                 this.sheildFx.active = true;
                 powerUpsTrigger.shield = true;
-                base.StopCoroutine("ShieldRoutine");
-                base.StartCoroutine("ShieldRoutine", 5);
+                StopCoroutine("ShieldRoutine");
+                StartCoroutine("ShieldRoutine", 5);
             }
             if (other.name.Contains("money"))
             {
-                Transform coinParticle = (Transform)UnityEngine.Object.Instantiate(this.coinsCollide, this.particlePoint.position, other.transform.rotation);
+                Transform coinParticle = (Transform)Instantiate(this.coinsCollide, this.particlePoint.position, other.transform.rotation);
                 this.audio.PlayOneShot(this.CoinSound);
-                coinParticle.parent = base.transform;
-                UnityEngine.Object.Destroy(other.gameObject);
+                coinParticle.parent = transform;
+                Destroy(other.gameObject);
                 powerUpsTrigger.coinsInc++;
             }
             if (other.name.Equals("big_coin"))
             {
-                Transform bigCoinParticle = (Transform)UnityEngine.Object.Instantiate(this.coinsCollide, this.particlePoint.position, other.transform.rotation);
-                bigCoinParticle.parent = base.transform;
+                Transform bigCoinParticle = (Transform)Instantiate(this.coinsCollide, this.particlePoint.position, other.transform.rotation);
+                bigCoinParticle.parent = transform;
                 this.audio.PlayOneShot(this.BigCoin);
-                UnityEngine.Object.Destroy(other.gameObject);
+                Destroy(other.gameObject);
                 powerUpsTrigger.bigCoinsInc++;
             }
             if (other.name.Contains("bon_bigfoot"))
             {
                 this.audio.PlayOneShot(this.BigFootSound);
-                UnityEngine.Object.Destroy(other.gameObject);
+                Destroy(other.gameObject);
                 powerUpsTrigger.truckCounter++;
                 // Nothing in this class clears truck after it is set.
                 powerUpsTrigger.truck = true;
-                base.transform.GetComponent<BlinkStartScript>().enabled = true;
+                transform.GetComponent<BlinkStartScript>().enabled = true;
             }
             // Track pieces are counted only in the 25-second mode. Every 11th piece renews the
             // countdown.
@@ -283,7 +281,7 @@ public class powerUpsTrigger : MonoBehaviour
                         // s. It reaches 0 at 2000 s.
                         this.time = Time.timeSinceLevelLoad + (25f - Time.timeSinceLevelLoad / 80f);
                     }
-                    Transform distanceText = (Transform)UnityEngine.Object.Instantiate(this.DistanceCovered, this.particlePoint.position, this.particlePoint.rotation);
+                    Transform distanceText = (Transform)Instantiate(this.DistanceCovered, this.particlePoint.position, this.particlePoint.rotation);
                     distanceText.GetComponent<TextMesh>().text = powerUpsTrigger.distanceCovered.ToString();
                 }
             }
@@ -334,8 +332,7 @@ public class powerUpsTrigger : MonoBehaviour
         yield return new WaitForSeconds(wait);
         this.magnetFx.active = false;
         powerUpsTrigger.magnet = false;
-        base.StopCoroutine("MagnetRoutine");
-        yield break;
+        StopCoroutine("MagnetRoutine");
     }
 
     private IEnumerator TurboRoutine(int wait)
@@ -344,12 +341,11 @@ public class powerUpsTrigger : MonoBehaviour
         this.turboFx.active = false;
         powerUpsTrigger.turbo = false;
         this.cameraTurboFx.active = false;
-        base.transform.GetComponent<PlayerControll>().speed = 125f;
+        transform.GetComponent<PlayerControll>().speed = 125f;
         // Resetting the count means three new pickups are needed for the next turbo.
         powerUpsTrigger.turboCount = 0;
-        base.StopCoroutine("TurboRoutine");
+        StopCoroutine("TurboRoutine");
         this.nitroStartSound.Stop();
-        yield break;
     }
 
     private IEnumerator ShieldRoutine(int wait)
@@ -358,7 +354,6 @@ public class powerUpsTrigger : MonoBehaviour
         yield return new WaitForSeconds(wait);
         this.sheildFx.active = false;
         powerUpsTrigger.shield = false;
-        base.StopCoroutine("ShieldRoutine");
-        yield break;
+        StopCoroutine("ShieldRoutine");
     }
 }

@@ -14,7 +14,7 @@ public class wheelScript : MonoBehaviour
         {
             // The spin per frame scales with the parent rigidbody's speed, so the visual rate
             // depends on frame rate.
-            wheel.Rotate(base.transform.parent.rigidbody.velocity.magnitude * 500f, 0f, 0f);
+            wheel.Rotate(transform.parent.rigidbody.velocity.magnitude * 500f, 0f, 0f);
         }
     }
 }
